@@ -26,8 +26,9 @@ public class GameWin : MonoBehaviour
         if (collision.tag == "MissionCollider")
         {
             Debug.Log("222");
-            // This runs for every MissionCollider, even one that matches no branch below. Only the
-            // Collider7 branch turns the arrow back on.
+            // The arrow is switched off for every MissionCollider; a goal that matches no branch
+            // below gives it back its state, and the Collider7 branch turns it back on.
+            bool b_ArrowEnabled = GameObject.Find("Model_Trucks_Flatbed").GetComponent<ArrowHandler>().enabled;
             GameObject.Find("Model_Trucks_Flatbed").GetComponent<ArrowHandler>().enabled = false;
 
             if (collision.name == "Collider1" && (GameManager.Instance.i_CurrentLevel == 1))
@@ -191,6 +192,10 @@ public class GameWin : MonoBehaviour
                     GameManager.Instance.go_Level81.SetActive(false);
                 }
 
+            }
+            else
+            {
+                GameObject.Find("Model_Trucks_Flatbed").GetComponent<ArrowHandler>().enabled = b_ArrowEnabled;
             }
 
         }

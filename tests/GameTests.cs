@@ -85,7 +85,7 @@ public class GameTests
     }
 
     [Fact]
-    public void AnotherLevelsGoalDoesNotEndTheLevelButSwitchesTheArrowOff()
+    public void AnotherLevelsGoalIsIgnored()
     {
         GameManager manager = Build(1);
         Enter("Collider2");
@@ -93,7 +93,7 @@ public class GameTests
         Assert.False(truck.GetComponent<Rigidbody>().isKinematic);
         Assert.False(Controller.go_LevelCompleteDialog.activeSelf);
         Assert.True(manager.go_Level1.activeSelf);
-        Assert.False(truck.GetComponent<ArrowHandler>().enabled);
+        Assert.True(truck.GetComponent<ArrowHandler>().enabled);
     }
 
     [Fact]
