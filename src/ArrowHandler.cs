@@ -66,14 +66,14 @@ public class ArrowHandler : MonoBehaviour {
 					break;
 				case 7:
 
-					// The value of i selects the target. Any value other than 1 or 2 aims at
+					// The value of i_CurrentStage selects the target. Any value other than 1 or 2 aims at
 					// Collider11.
-					if(GameManager.Instance.i == 1)
+					if(GameManager.Instance.i_CurrentStage == 1)
 					{
 						print("First Position");
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Level7").transform);
 					}
-					else if(GameManager.Instance.i == 2)
+					else if(GameManager.Instance.i_CurrentStage == 2)
 					{
 						Debug.Log("7777");
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Collider71").transform);
@@ -85,7 +85,7 @@ public class ArrowHandler : MonoBehaviour {
 					break;
 				case 8:
 
-					if(GameManager.Instance.i == 1)
+					if(GameManager.Instance.i_CurrentStage == 1)
 					{
 						print("First Position");
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Level8").transform);
@@ -100,19 +100,19 @@ public class ArrowHandler : MonoBehaviour {
 				case 9:
 
 					// Any value other than 1, 2 or 3 aims at Collider16.
-					if(GameManager.Instance.i == 1)
+					if(GameManager.Instance.i_CurrentStage == 1)
 					{
 						print("First Position");
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Collider13").transform);
 
 					}
-					else if(GameManager.Instance.i == 2)
+					else if(GameManager.Instance.i_CurrentStage == 2)
 					{
 						Debug.Log("000");
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Collider14").transform);
 						
 					}
-					else if(GameManager.Instance.i == 3)
+					else if(GameManager.Instance.i_CurrentStage == 3)
 					{
 						GameObject.Find("Arrow").transform.LookAt(GameObject.Find("Collider15").transform);
 					}

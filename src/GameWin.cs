@@ -143,7 +143,7 @@ public class GameWin : MonoBehaviour
 
 
 
-                GameManager.Instance.i = 2;
+                GameManager.Instance.i_CurrentStage = 2;
                 GameManager.Instance.b_IsTimeEnable = true;
                 GameObject.Find("Model_Trucks_Flatbed").GetComponent<ArrowHandler>().enabled = true;
                 GameManager.Instance.go_Level7.SetActive(false);

@@ -44,7 +44,7 @@ public class GameTests
     public void LaterStagesAimAtTheirOwnTargets(int level, int stage, bool arrowFlag, string target)
     {
         GameManager manager = Build(level);
-        manager.i = stage;
+        manager.i_CurrentStage = stage;
         manager.ARROW = arrowFlag;
         Program.Frame(truck);
         Assert.Equal(target, Program.Faced(truck));
@@ -115,7 +115,7 @@ public class GameTests
         GameManager manager = Build(7);
         manager.b_IsTimeEnable = false;
         Enter("Collider7");
-        Assert.Equal(2, manager.i);
+        Assert.Equal(2, manager.i_CurrentStage);
         Assert.True(manager.b_IsTimeEnable);
         Assert.True(truck.GetComponent<ArrowHandler>().enabled);
         Assert.False(truck.GetComponent<Rigidbody>().isKinematic);
